@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Video : MonoBehaviour {
+	
+	public void Start () {
+		
+	}
+	
+}
