@@ -20,9 +20,8 @@ public class MovimientoComic : MonoBehaviour
 
     public virtual void Update()
     {
-        // The lerp factor is deltaTime * 100, so the x offset follows the frame time and does not
-        // build up. At 60 fps, 960 * 1.67 ≈ 1600 clamps to 960.
-        this.vector = Vector2.Lerp(new Vector2((float) 0, (float) 0), new Vector2((float) 960, (float) 0), Time.deltaTime * this.tiempoRecorrido);
+        // The comic slides from 0 to 960 over tiempoRecorrido seconds from tiempoInicio.
+        this.vector = Vector2.Lerp(new Vector2((float) 0, (float) 0), new Vector2((float) 960, (float) 0), (Time.time - this.tiempoInicio) / this.tiempoRecorrido);
         float x = this.vector.x;
         Rect rect = ((Component) this).guiTexture.pixelInset;
         float num;

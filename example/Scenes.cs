@@ -1,0 +1,124 @@
+// The example's scenes, built as a scene file would hold them: the GameObjects, the game's components
+// and their inspector values. Build index 0 is the main menu; level N is build index N+1.
+// World: the camera at (0, 0, -10) with orthographic size 10 sees x -15..15, y -10..10 on a
+// 960x640 screen, 32 pixels a unit.
+using System;
+using UnityEngine;
+
+public static class Scenes
+{
+	public static bool LoadIndex(int index) => index >= 2 && index <= 29 && Load("nivel", index - 1);
+
+	public static bool Load(string name, int n)
+	{
+		Action build = name switch
+		{
+			"comic" => Comic,
+			"niveles" => Niveles,
+			"nivel" => () => Nivel(n),
+			_ => null
+		};
+		if (build == null) return false;
+		Host.Load(build);
+		return true;
+	}
+
+	static void Comic()
+	{
+		MainCamera();
+		InputManager input = Juego();
+		GUITexture comic = Gui("comic", 0, 0, 960, 640);
+		comic.texture = (Texture)Resources.Load("comicInicio");
+		comic.gameObject.AddComponent<MovimientoComic>();
+		var control = new GameObject("control");
+		var pasar = control.AddComponent<PasarNivelTrasTiempo>();
+		pasar.nivel = 2;
+		pasar.tiempoEspera = 10;
+		var salir = control.AddComponent<SalirPulsandoEscape>();
+		salir.nivel = 2;
+		salir.loading = Loading();
+		salir.input = input;
+	}
+
+	static void Niveles()
+	{
+		MainCamera().gameObject.AddComponent<SettingIniciales1>();
+		InputManager input = Juego();
+		GameObject loading = Loading();
+		GUITexture jugar = Gui("jugar", 380, 40, 200, 80);
+		var boton = jugar.gameObject.AddComponent<GUI_BotonJugar>();
+		boton.texturaObjeto = jugar;
+		boton.loading = loading;
+		boton.input = input;
+	}
+
+	static void Nivel(int n)
+	{
+		Camera camera = MainCamera();
+		camera.audio.clip = new AudioClip("intro", 10);
+		camera.audio.Play();
+		Juego();
+		var cancion = camera.gameObject.AddComponent<CambiarCancion>();
+		cancion.audioReproductor = camera.audio;
+		cancion.audioReproductorFinal = new AudioClip("final", 30);
+		cancion.audioReproductorEfectos = new GameObject("efectos").AddComponent<AudioSource>();
+
+		GameObject bola = Box("bola", -13.79886f, 9.345392f, 1, 1);
+		bola.tag = "Player";
+		bola.AddComponent<Rigidbody>();
+		bola.AddComponent<ConstantForce>().enabled = false;
+		var particulas = new GameObject("particulas");
+		particulas.transform.parent = bola.transform;
+		Box("suelo", 0, -9, 30, 1);
+		Box("muelle", -8, -8, 2, 1).AddComponent<camaelastica>().retroceso = 200;
+		var caida = Box("caida", 0, -13, 40, 4, true).AddComponent<respawn>();
+		caida.bola = bola;
+		caida.ParticulasBola = particulas.AddComponent<ParticleRenderer>();
+		var malo = new GameObject("malo");
+		malo.AddComponent<AudioSource>().clip = new AudioClip("malo", 1);
+		malo.AddComponent<AudioMalo>();
+		var fps = new GameObject("fps");
+		fps.AddComponent<FPS_Counter>().label = fps.AddComponent<GUIText>();
+	}
+
+	static Camera MainCamera()
+	{
+		var o = new GameObject("Main Camera") { tag = "MainCamera" };
+		o.transform.position = new Vector3(0, 0, -10);
+		o.AddComponent<AudioSource>();
+		Camera camera = o.AddComponent<Camera>();
+		camera.orthographicSize = 10;
+		return camera;
+	}
+
+	static InputManager Juego() => new GameObject("_Juego").AddComponent<InputManager>();
+
+	// A box collider: position (x, y), size (width, height, 1).
+	static GameObject Box(string name, float x, float y, float width, float height, bool trigger = false)
+	{
+		var o = new GameObject(name);
+		o.transform.position = new Vector3(x, y, 0);
+		o.transform.localScale = new Vector3(width, height, 1);
+		o.AddComponent<Collider>().isTrigger = trigger;
+		return o;
+	}
+
+	// A GUITexture on the screen rect of these pixels from the bottom left.
+	static GUITexture Gui(string name, float left, float bottom, float width, float height)
+	{
+		var o = new GameObject(name);
+		o.transform.localScale = Vector3.zero;
+		GUITexture gui = o.AddComponent<GUITexture>();
+		gui.pixelInset = new Rect(left, bottom, width, height);
+		return gui;
+	}
+
+	// The loading screen, hidden until a script shows it.
+	static GameObject Loading()
+	{
+		GUITexture loading = Gui("loading", 0, 0, 960, 640);
+		loading.gameObject.AddComponent<IdiomaRuta>().imagenes = "loading";
+		loading.gameObject.active = false;
+		return loading.gameObject;
+	}
+}
