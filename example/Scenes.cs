@@ -7,12 +7,13 @@ using UnityEngine;
 
 public static class Scenes
 {
-	public static bool LoadIndex(int index) => index >= 2 && index <= 29 && Load("nivel", index - 1);
+	public static bool LoadIndex(int index) => index == 0 ? Load("menu", 0) : index >= 2 && index <= 29 && Load("nivel", index - 1);
 
 	public static bool Load(string name, int n)
 	{
 		Action build = name switch
 		{
+			"menu" => Menu,
 			"comic" => Comic,
 			"niveles" => Niveles,
 			"nivel" => () => Nivel(n),
@@ -21,6 +22,20 @@ public static class Scenes
 		if (build == null) return false;
 		Host.Load(build);
 		return true;
+	}
+
+	static void Menu()
+	{
+		Camera camera = MainCamera();
+		camera.audio.clip = new AudioClip("menu", 60);
+		camera.audio.loop = true;
+		camera.audio.Play();
+		Juego();
+		var menu = new GameObject("menu");
+		var xmlManager = menu.AddComponent<XMLManager>();
+		menu.AddComponent<SettingIniciales>().xmlStarter = menu.AddComponent<XMLStarterMenuPrincipal>();
+		menu.AddComponent<SocialApi>().xmlManager = xmlManager;
+		menu.AddComponent<XMLStarterSeleccionNivel>();
 	}
 
 	static void Comic()
