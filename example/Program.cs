@@ -2,6 +2,7 @@
 // the stand-in's frame loop, feeds it the commands typed on stdin and prints what the host sees.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -75,11 +76,18 @@ public static class Example
 			case "show":
 				Show(Find(w[1]));
 				break;
+			case "sprites":
+				foreach (UIObject s in Sprites()) Host.Print(s.frame + " " + s.position + " alpha " + s.alpha.ToString("0.##"));
+				break;
 			default:
 				Host.Print("unknown command: " + line);
 				break;
 		}
 	}
+
+	// The UIToolkit sprites that are not hidden, not transparent and on the screen.
+	public static IEnumerable<UIObject> Sprites() =>
+		Host.Live<UIToolkit>().SelectMany(t => t.sprites).Where(s => !s.hidden && s.alpha > 0 && s.position.x < Screen.width && s.position.x + s.width > 0);
 
 	static GameObject Find(string name)
 	{

@@ -30,12 +30,19 @@ public static class Scenes
 		camera.audio.clip = new AudioClip("menu", 60);
 		camera.audio.loop = true;
 		camera.audio.Play();
-		Juego();
+		InputManager input = Juego();
 		var menu = new GameObject("menu");
 		var xmlManager = menu.AddComponent<XMLManager>();
 		menu.AddComponent<SettingIniciales>().xmlStarter = menu.AddComponent<XMLStarterMenuPrincipal>();
 		menu.AddComponent<SocialApi>().xmlManager = xmlManager;
-		menu.AddComponent<XMLStarterSeleccionNivel>();
+		var toolkit = menu.AddComponent<UIToolkit>();
+		var principal = menu.AddComponent<MenuPrincipal>();
+		var seleccion = menu.AddComponent<MenuSeleccion>();
+		principal.atlasToolkit = seleccion.atlasToolkit = toolkit;
+		principal.menuSeleccion = seleccion;
+		seleccion.menuPrincipal = principal;
+		seleccion.xmlStarter = menu.AddComponent<XMLStarterSeleccionNivel>();
+		seleccion.input = input;
 	}
 
 	static void Comic()
