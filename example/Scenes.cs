@@ -64,14 +64,33 @@ public static class Scenes
 
 	static void Niveles()
 	{
-		MainCamera().gameObject.AddComponent<SettingIniciales1>();
+		Camera camera = MainCamera();
+		camera.gameObject.AddComponent<SettingIniciales1>();
+		camera.audio.clip = new AudioClip("menu", 60);
+		camera.audio.loop = true;
+		camera.audio.Play();
 		InputManager input = Juego();
+		var escenario = input.gameObject.AddComponent<SeleccionEscenario>();
 		GameObject loading = Loading();
 		GUITexture jugar = Gui("jugar", 380, 40, 200, 80);
 		var boton = jugar.gameObject.AddComponent<GUI_BotonJugar>();
 		boton.texturaObjeto = jugar;
 		boton.loading = loading;
 		boton.input = input;
+		GameObject intro = Gui("intro", 0, 0, 960, 640).gameObject;
+		intro.active = false;
+		var nivel1 = Gui("nivel1", 100, 300, 100, 100).gameObject.AddComponent<GUI_SiguienteNivel1>();
+		nivel1.nivel = 1;
+		nivel1.nivelEscenaInterno = 2;
+		nivel1.scriptSeleccionEscenario = escenario;
+		nivel1.loading = loading;
+		nivel1.intro = intro;
+		nivel1.audioClip = new AudioClip("comic", 20);
+		var nivel2 = Gui("nivel2", 250, 300, 100, 100).gameObject.AddComponent<GUI_SiguienteNivel>();
+		nivel2.nivel = 2;
+		nivel2.nivelEscenaInterno = 3;
+		nivel2.scriptSeleccionEscenario = escenario;
+		nivel2.loading = loading;
 	}
 
 	static void Nivel(int n)
