@@ -96,11 +96,11 @@ public static class Example
 		return o;
 	}
 
-	// Its position, active state and its components' public fields.
+	// Its position, rotation, active state and its components' public fields.
 	static void Show(GameObject o)
 	{
 		if (o == null) return;
-		Host.Print(o.name + " " + o.transform.position + (o.active ? " active" : " inactive"));
+		Host.Print(o.name + " " + o.transform.position + " rotation " + o.transform.rotation + (o.active ? " active" : " inactive"));
 		foreach (Component c in o.GetComponentsInChildren(typeof(Component)).Where(c => c.gameObject == o && !(c is Transform)))
 			Host.Print("  " + c.GetType().Name + string.Concat(c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Select(f => " " + f.Name + "=" + Value(f.GetValue(c)))));
 	}

@@ -98,7 +98,8 @@ public static class Scenes
 		Camera camera = MainCamera();
 		camera.audio.clip = new AudioClip("intro", 10);
 		camera.audio.Play();
-		Juego();
+		camera.gameObject.AddComponent<CamaraControl>();
+		InputManager input = Juego();
 		var cancion = camera.gameObject.AddComponent<CambiarCancion>();
 		cancion.audioReproductor = camera.audio;
 		cancion.audioReproductorFinal = new AudioClip("final", 30);
@@ -120,6 +121,44 @@ public static class Scenes
 		malo.AddComponent<AudioMalo>();
 		var fps = new GameObject("fps");
 		fps.AddComponent<FPS_Counter>().label = fps.AddComponent<GUIText>();
+
+		// Just after a piece was dragged out of the piece bar: the wheel menu open on the new piece.
+		Box("pared", 5, -5, 1, 6);
+		GameObject pieza = Pieza("pieza", 0, -8, true);
+		GameObject nueva = Pieza("nueva", -5, 0, false);
+		var menu = new GameObject("menuPosicionar").AddComponent<MenuPosicionar>();
+		menu.transform.position = new Vector3(-5, 0, -1);
+		menu.ruedaExterna = Box("ruedaExterna", -5, 0, 6, 6);
+		menu.ruedaExterna.transform.localScale = new Vector3(6, 6, 0.2f);
+		menu.ruedaExterna.AddComponent<Renderer>();
+		menu.ruedaInterna = new GameObject("ruedaInterna");
+		menu.ruedaInterna.transform.localScale = new Vector3(3, 3, 0.1f);
+		menu.ruedaInterna.AddComponent<Renderer>();
+		foreach (GameObject rueda in new[] { menu.ruedaExterna, menu.ruedaInterna })
+		{
+			rueda.transform.position = new Vector3(-5, 0, -1.2f);
+			rueda.transform.parent = menu.transform;
+		}
+		menu.SetColocacionTipoArrastre(true);
+		var juego = input.gameObject.AddComponent<CrearPiezas_Iphone>();
+		juego.input = input;
+		juego.menuPosicionar = menu;
+		juego.cambiarCancion = cancion;
+		juego.sonidos = new[] { new AudioClip("caida", 1) };
+		juego.valoresBotonesGUI = new bool[5];
+		juego.creandoPieza = true;
+		juego.ultimoCreado = nueva;
+		juego.objetosCreados.Add(pieza);
+	}
+
+	// A 2x1 piece: placed, it is solid and falls; under placement, a kinematic trigger.
+	static GameObject Pieza(string name, float x, float y, bool colocada)
+	{
+		GameObject pieza = Box(name, x, y, 2, 1, !colocada);
+		pieza.AddComponent<Rigidbody>().isKinematic = !colocada;
+		pieza.AddComponent<Renderer>().material.color = new Color(0.6f, 0.4f, 0.2f, 1);
+		pieza.AddComponent<ObjetosEscenario>().colocada = colocada;
+		return pieza;
 	}
 
 	static Camera MainCamera()

@@ -149,6 +149,7 @@ namespace UnityEngine
 	public sealed class Material
 	{
 		public Color color = new Color(1, 1, 1, 1);
+		public override string ToString() => color.ToString();
 	}
 
 	public class Renderer : Component
