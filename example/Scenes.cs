@@ -149,6 +149,50 @@ public static class Scenes
 		juego.creandoPieza = true;
 		juego.ultimoCreado = nueva;
 		juego.objetosCreados.Add(pieza);
+		// The bar button the new piece came from stays selected.
+		juego.valoresBotonesGUI[0] = true;
+
+		// Winning: the zone, the level's values, the results backdrop prefab and the new record mark.
+		var tiempo = new GameObject("tiempo").AddComponent<Tiempo>();
+		var config = new GameObject("config").AddComponent<ConfigEscenario>();
+		config.transform.parent = new GameObject("escenario").transform;
+		config.scriptTimer = tiempo;
+		config.numNivelActual = n;
+		config.score = 100;
+		var fondo = new GameObject("fondoDifuminado");
+		var contadores = fondo.AddComponent<AsociaContadoresMuertePlay>();
+		Contador Contador(string name)
+		{
+			var o = new GameObject(name);
+			o.transform.parent = fondo.transform;
+			o.AddComponent<GUIText>();
+			return o.AddComponent<Contador>();
+		}
+		contadores.contadorMuerte = Contador("contadorMuerte");
+		contadores.contadorPlay = Contador("contadorPlay");
+		contadores.totalScore = Contador("totalScore");
+		fondo.SetActiveRecursively(false);
+		new GameObject("_GUI").AddComponent<GUITexture>().enabled = false;
+		bola.AddComponent<AudioSource>();
+		bola.AddComponent<PersonajePrincipal>().sonidoFin = new AudioClip("fin", 2);
+		var zona = Box("zona", 12, -7, 4, 3, true).AddComponent<ZonaGanar>();
+		zona.personajePrincipal = bola;
+		zona.guiTextGanar = Gui("ganar", 280, 220, 400, 200);
+		zona.scriptConfigEscenario = config;
+		zona.scriptCrearPiezas = juego;
+		zona.xmlManager = input.gameObject.AddComponent<XMLManager>();
+		zona.prefabFondoDifuminado = fondo;
+		zona.musicaGanar = new AudioClip("ganar", 5);
+
+		// The tutorial overlay over the start of the level.
+		GUITexture presentacion = Gui("presentacion", 0, 0, 960, 640);
+		var tutorial = presentacion.gameObject.AddComponent<PresentacionTutorial>();
+		tutorial.guiTextureHijo = Gui("presentacionHijo", 280, 220, 400, 200);
+		tutorial.guiTextureHijo.transform.parent = presentacion.transform;
+		tutorial.input = input;
+		tutorial.timer = tiempo;
+		tutorial.menuPausarInvisible = new GameObject("menuPausar");
+		tutorial.menuPausarInvisible.active = false;
 	}
 
 	// A 2x1 piece: placed, it is solid and falls; under placement, a kinematic trigger.

@@ -7,6 +7,7 @@ public class InputManagerTests : Escena
 	public void PressBecomesPhasesAndFindsTheObjectUnderIt()
 	{
 		Start("nivel", "1");
+		Run("wait 4");
 		var input = C<InputManager>("_Juego");
 		Run("press 480 30");
 		Assert.Equal(InputPhase.Began, input.inputPhase);
@@ -29,6 +30,7 @@ public class InputManagerTests : Escena
 	public void QuickPressAfterTheSecondIsADoubleTouch()
 	{
 		Start("nivel", "1");
+		Run("wait 4");
 		var input = C<InputManager>("_Juego");
 		Run("press 1 1", "release", "press 1 1", "release", "press 1 1");
 		Assert.True(input.doubleTouch);
@@ -40,6 +42,7 @@ public class InputManagerTests : Escena
 	public void ControlledModeOnlyRecordsThePress()
 	{
 		Start("nivel", "1");
+		Run("wait 4");
 		var input = C<InputManager>("_Juego");
 		input.controlado = true;
 		Run("press 480 30", "move 500 30");

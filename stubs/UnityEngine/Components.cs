@@ -132,10 +132,10 @@ namespace UnityEngine
 				for (int j = i + 1; j < colliders.Count; j++)
 					if ((colliders[i].rigidbody != null || colliders[j].rigidbody != null) && Overlap(colliders[i], colliders[j], 0.01f))
 						now.Add((colliders[i], colliders[j]));
-			HashSet<(Collider, Collider)> before2 = contacts;
+			HashSet<(Collider, Collider)> touching = contacts;
 			contacts = now;
-			foreach (var p in now) Send(p, before2.Contains(p) ? "Stay" : "Enter");
-			foreach (var p in before2.Where(p => !now.Contains(p))) Send(p, "Exit");
+			foreach (var p in touching.Where(p => !now.Contains(p))) Send(p, "Exit");
+			foreach (var p in now) Send(p, touching.Contains(p) ? "Stay" : "Enter");
 		}
 
 		static void Send((Collider a, Collider b) p, string phase)
