@@ -17,6 +17,7 @@ public static class Scenes
 			"comic" => Comic,
 			"niveles" => Niveles,
 			"nivel" => () => Nivel(n),
+			"tutorial" => Tutorial,
 			_ => null
 		};
 		if (build == null) return false;
@@ -203,6 +204,21 @@ public static class Scenes
 		pieza.AddComponent<Renderer>().material.color = new Color(0.6f, 0.4f, 0.2f, 1);
 		pieza.AddComponent<ObjetosEscenario>().colocada = colocada;
 		return pieza;
+	}
+
+	static void Tutorial()
+	{
+		MainCamera();
+		InputManager input = Juego();
+		var tutorial = input.gameObject.AddComponent<InputControlado>();
+		GUITexture empezar = Gui("empezar", 430, 280, 100, 80);
+		empezar.transform.parent = new GameObject("panel").transform;
+		empezar.gameObject.AddComponent<InputControladoEmpezar>().inputControlado = tutorial;
+		tutorial.skip = Gui("skip", 840, 560, 100, 60).gameObject;
+		tutorial.skip.AddComponent<InputControladoSkip>().inputControlado = tutorial;
+		tutorial.skip.active = false;
+		tutorial.tutorialBotonSkip = Gui("tutorialSkip", 840, 560, 100, 60).gameObject;
+		Gui("terminar", 840, 20, 100, 60).gameObject.AddComponent<InputControladoTerminarTutorial>().inputControlado = tutorial;
 	}
 
 	static Camera MainCamera()
