@@ -67,7 +67,9 @@ public class BotonesNivelTests : Escena
 		boton.nivel = 1;
 		Run("press 300 350", "release", "wait 0.1");
 		Assert.False(O("loading").active);
+		O("loading").active = true;
 		boton.QuitarLoading();
+		Assert.False(O("loading").active);
 		Assert.Equal(4, O("loading").transform.position.z);
 		loading = O("loading");
 		Run("press 300 350", "wait 0.02");
