@@ -15,11 +15,12 @@ public class XMLManager : MonoBehaviour {
 	public void EscribirNiveles (int nivel) {
 		
 		XDocument datos = Leer();
+		XElement guardado = Nivel(datos, nivel);
 		
 		// There is no level after the last one to unlock.
-		if (Nivel(datos, nivel) == null) return;
+		if (guardado == null) return;
 		
-		Nivel(datos, nivel).SetAttributeValue("desbloqueado", true);
+		guardado.SetAttributeValue("desbloqueado", true);
 		Guardar(datos);
 		
 	}
@@ -30,11 +31,11 @@ public class XMLManager : MonoBehaviour {
 	public void EscribirScores (int nivel, int score) {
 		
 		XDocument datos = Leer();
-		string guardado = (string)Nivel(datos, nivel).Attribute("score");
+		XElement guardado = Nivel(datos, nivel);
 		
-		newRecord = guardado == "" || score > int.Parse(guardado);
+		newRecord = (string)guardado.Attribute("score") == "" || score > (int)guardado.Attribute("score");
 		
-		if (newRecord) Nivel(datos, nivel).SetAttributeValue("score", score);
+		if (newRecord) guardado.SetAttributeValue("score", score);
 		Guardar(datos);
 		
 	}
