@@ -70,11 +70,11 @@ public static class Example
 				for (int i = (int)Math.Round(double.Parse(w[1]) * 60); i > 0; i--) Host.Frame();
 				break;
 			case "put":
-				Transform t = Find(w[1])?.transform;
-				if (t != null) t.position = new Vector3(float.Parse(w[2]), float.Parse(w[3]), t.position.z);
+				Transform t = Find(string.Join(" ", w[1..^2]))?.transform;
+				if (t != null) t.position = new Vector3(float.Parse(w[^2]), float.Parse(w[^1]), t.position.z);
 				break;
 			case "show":
-				Show(Find(w[1]));
+				Show(Find(string.Join(" ", w[1..])));
 				break;
 			case "sprites":
 				foreach (UIObject s in Sprites()) Host.Print(s.frame + " " + s.position + " alpha " + s.alpha.ToString("0.##"));
@@ -89,9 +89,10 @@ public static class Example
 	public static IEnumerable<UIObject> Sprites() =>
 		Host.Live<UIToolkit>().SelectMany(t => t.sprites).Where(s => !s.hidden && s.alpha > 0 && s.position.x < Screen.width && s.position.x + s.width > 0);
 
+	// Where several objects share the name, the active one.
 	static GameObject Find(string name)
 	{
-		GameObject o = Host.objects.FirstOrDefault(x => x.name == name);
+		GameObject o = Host.objects.Where(x => x.name == name).OrderBy(x => !x.active).FirstOrDefault();
 		if (o == null) Host.Print("no object " + name);
 		return o;
 	}

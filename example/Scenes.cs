@@ -87,6 +87,11 @@ public static class Scenes
 		nivel1.loading = loading;
 		nivel1.intro = intro;
 		nivel1.audioClip = new AudioClip("comic", 20);
+		var nivel1Juego = nivel1.gameObject.AddComponent<GUI_SiguienteNivel>();
+		nivel1Juego.nivel = 1;
+		nivel1Juego.nivelEscenaInterno = 2;
+		nivel1Juego.scriptSeleccionEscenario = escenario;
+		nivel1Juego.loading = loading;
 		var nivel2 = Gui("nivel2", 250, 300, 100, 100).gameObject.AddComponent<GUI_SiguienteNivel>();
 		nivel2.nivel = 2;
 		nivel2.nivelEscenaInterno = 3;

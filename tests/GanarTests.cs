@@ -34,6 +34,8 @@ public class GanarTests : Escena
 		Assert.Equal("1", Contador(a => a.contadorMuerte));
 		Assert.Equal("1", Contador(a => a.contadorPlay));
 		Assert.Equal("250", Contador(a => a.totalScore));
+		Run("show totalScore");
+		Assert.True(Printed("  GUIText text=\"250\" enabled=True"));
 		Assert.True(O("_GUI").guiTexture.enabled);
 		var niveles = O("menuPosicionar").AddComponent<XMLStarterSeleccionNivel>();
 		Assert.True(niveles.niveles[3]);

@@ -38,8 +38,8 @@ public class NivelesTests : Escena
 		Run("wait 0.1");
 		Assert.True(Printed("SetResolution 960x640"));
 		Start("niveles", "--screen", "1024x768");
-		Run("wait 0.1");
-		Assert.Equal(17, Camera.main.orthographicSize);
+		Run("wait 0.1", "show Main Camera");
+		Assert.True(Printed("  Camera orthographicSize=17 enabled=True"));
 		Assert.False(Printed("SetResolution 960x640"));
 	}
 }
@@ -63,18 +63,16 @@ public class BotonesNivelTests : Escena
 		Assert.True(Printed("LoadLevel 3"));
 
 		Start("niveles");
-		var boton = C<GUI_SiguienteNivel>("nivel2");
-		boton.nivel = 1;
-		Run("press 300 350", "release", "wait 0.1");
-		Assert.False(O("loading").active);
-		O("loading").active = true;
+		var boton = C<GUI_SiguienteNivel>("nivel1");
+		Run("press 150 350", "release", "wait 0.5");
+		Assert.False(Printed("LoadLevel 2"));
 		boton.QuitarLoading();
 		Assert.False(O("loading").active);
 		Assert.Equal(4, O("loading").transform.position.z);
 		loading = O("loading");
-		Run("press 300 350", "wait 0.02");
+		Run("press 150 350", "wait 0.02");
 		Assert.Equal(5, loading.transform.position.z);
-		Assert.True(Printed("LoadLevel 3"));
+		Assert.True(Printed("LoadLevel 2"));
 
 		Start("niveles");
 		C<GUI_SiguienteNivel>("nivel2").Lanzarte();
