@@ -87,16 +87,18 @@ public static class Scenes
 		nivel1.loading = loading;
 		nivel1.intro = intro;
 		nivel1.audioClip = new AudioClip("comic", 20);
-		var nivel1Juego = nivel1.gameObject.AddComponent<GUI_SiguienteNivel>();
-		nivel1Juego.nivel = 1;
-		nivel1Juego.nivelEscenaInterno = 2;
-		nivel1Juego.scriptSeleccionEscenario = escenario;
-		nivel1Juego.loading = loading;
-		var nivel2 = Gui("nivel2", 250, 300, 100, 100).gameObject.AddComponent<GUI_SiguienteNivel>();
-		nivel2.nivel = 2;
-		nivel2.nivelEscenaInterno = 3;
-		nivel2.scriptSeleccionEscenario = escenario;
-		nivel2.loading = loading;
+		SiguienteNivel(nivel1.gameObject, 1);
+		SiguienteNivel(Gui("nivel2", 250, 300, 100, 100).gameObject, 2);
+
+		// Level N's scene is build index N + 1.
+		void SiguienteNivel(GameObject o, int nivel)
+		{
+			var siguiente = o.AddComponent<GUI_SiguienteNivel>();
+			siguiente.nivel = nivel;
+			siguiente.nivelEscenaInterno = nivel + 1;
+			siguiente.scriptSeleccionEscenario = escenario;
+			siguiente.loading = loading;
+		}
 	}
 
 	static void Nivel(int n)
