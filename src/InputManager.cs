@@ -83,7 +83,7 @@ public class InputManager : MonoBehaviour
             // A second press that starts less than sensibilidadDoubleTouch (0.25 s) after the
             // previous press began counts as a double touch. The first press ever can never be
             // one.
-            if (this.numeroTouch > 1 && !((double) Time.time - (double) this.tiempoInicioPulsado >= (double) this.sensibilidadDoubleTouch))
+            if (this.numeroTouch > 0 && !((double) Time.time - (double) this.tiempoInicioPulsado >= (double) this.sensibilidadDoubleTouch))
                 this.doubleTouch = true;
             else
                 this.doubleTouch = false;

@@ -184,9 +184,8 @@ public class MenuSeleccion : MonoBehaviour
 			botones[i].hidden = true;
 			botonesNumeros[i].hidden = true;
 		}
-		// The page dots are destroyed here, but ConstruirPuntosPaginas destroys paginado again on
-		// the next show because paginas is no longer null.
-		for(int i = 0; i<maxPaginas; i++) {( paginas[i,0] as UIButton ).hidden = true;paginado[i].destroy();}
+		// The page dots are only hidden, as ConstruirPuntosPaginas destroys them on the next show.
+		for(int i = 0; i<maxPaginas; i++) {( paginas[i,0] as UIButton ).hidden = true;paginado[i].hidden = true;}
 		botonVolverMenuPrincipal.hidden = true;
 		menuPrincipal.enabled = false;
 		menuPrincipal.MostrarMenuPrincipal();

@@ -37,8 +37,7 @@ public class SocialApi : MonoBehaviour
     {
         if (!success)
             return;
-        // Unlike Start, this uses Social.Active converted to a string as the leaderboard id.
-        Social.ReportScore((long) this.xmlManager.LeerTotalScores(), (string) (object) Social.Active, new Action<bool>(this.EnviadoScore));
+        Social.ReportScore((long) this.xmlManager.LeerTotalScores(), "1", new Action<bool>(this.EnviadoScore));
     }
 
     public virtual void EnviadoScore(bool success)

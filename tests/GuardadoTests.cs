@@ -1,3 +1,4 @@
+using System.Linq;
 using System.IO;
 using System.Xml.Linq;
 using UnityEngine;
@@ -46,6 +47,8 @@ public class GuardadoTests : Escena
 		Assert.True(Printed("Social.ReportProgress Primera_5 60"));
 		Assert.True(Printed("Social.ReportProgress Primera_15 20"));
 		Assert.True(Printed("Social.ReportProgress Primera_28 10"));
+		C<SocialApi>("menu").ProcessAuthentication(true);
+		Assert.Equal(2, Host.printed.Count(l => l == "Social.ReportScore 356 1"));
 		Start("menu", "--platform", "Android");
 		Run("wait 0.05");
 		Assert.DoesNotContain(Host.printed, l => l.StartsWith("Social"));

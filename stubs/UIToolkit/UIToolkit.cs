@@ -62,7 +62,11 @@ public class UIObject
 		Animate(duration, ease, t => position = new Vector3(start.x + (target.x - start.x) * t, start.y + (target.y - start.y) * t, position.z));
 	}
 
-	public void destroy() => manager.sprites.Remove(this);
+	// A destroyed sprite's place is free for another, so it can't be destroyed again.
+	public void destroy()
+	{
+		if (!manager.sprites.Remove(this)) throw new InvalidOperationException("sprite destroyed twice: " + frame);
+	}
 
 	void Animate(float duration, Func<float, float> ease, Action<float> apply)
 	{

@@ -76,7 +76,8 @@ namespace UnityEngine
 	public static class Social
 	{
 		public static readonly LocalUser localUser = new LocalUser();
-		public static object Active => null;
+		// The platform in use; nothing here calls into it.
+		public static readonly object Active = new object();
 
 		public static void ReportScore(long score, string board, Action<bool> callback)
 		{
