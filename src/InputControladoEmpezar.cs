@@ -16,7 +16,7 @@ public class InputControladoEmpezar : MonoBehaviour
     {
         // Fires on every frame the button is held over the texture, and only while tipoEmpezar is
         // set. It shows the skip button, hides the tutorial skip button and sets empieza.
-        if (this.tipoEmpezar && Input.GetMouseButton(0) && ((GUIElement) this.guiTexture).HitTest(Input.mousePosition))
+        if (this.tipoEmpezar && Input.GetMouseButton(0) && this.guiTexture.HitTest(Input.mousePosition))
         {
             this.inputControlado.skip.active = true;
             this.inputControlado.tutorialBotonSkip.active = false;

@@ -14,7 +14,7 @@ public class InputControladoSkip : MonoBehaviour
     {
         // Holding the button starts a new Skip coroutine every frame for as long as the press
         // stays over the texture.
-        if (Input.GetMouseButton(0) && ((GUIElement) this.guiTexture).HitTest(Input.mousePosition))
+        if (Input.GetMouseButton(0) && this.guiTexture.HitTest(Input.mousePosition))
             this.StartCoroutine_Auto(this.inputControlado.Skip());
     }
 

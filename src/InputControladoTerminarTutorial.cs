@@ -14,7 +14,7 @@ public class InputControladoTerminarTutorial : MonoBehaviour
     {
         // The press only counts once inputControlado.terminarInterno is true. Before that,
         // touching this texture does nothing.
-        if (this.inputControlado.terminarInterno && Input.GetMouseButton(0) && ((GUIElement) this.guiTexture).HitTest(Input.mousePosition))
+        if (this.inputControlado.terminarInterno && Input.GetMouseButton(0) && this.guiTexture.HitTest(Input.mousePosition))
             this.inputControlado.terminar = true;
     }
 

@@ -83,7 +83,7 @@ public class InputManager : MonoBehaviour
             // A second press that starts less than sensibilidadDoubleTouch (0.25 s) after the
             // previous press began counts as a double touch. The first press ever can never be
             // one.
-            if (this.numeroTouch > 0 && !((double) Time.time - (double) this.tiempoInicioPulsado >= (double) this.sensibilidadDoubleTouch))
+            if (this.numeroTouch > 0 && !(Time.time - this.tiempoInicioPulsado >= this.sensibilidadDoubleTouch))
                 this.doubleTouch = true;
             else
                 this.doubleTouch = false;
@@ -91,19 +91,19 @@ public class InputManager : MonoBehaviour
             // numeroTouch goes up once per press, so it works as an id for the press. Other
             // scripts compare it to tell one press from the next.
             ++this.numeroTouch;
-            this.posicionInicialTouch = (Vector2) Input.mousePosition;
-            this.posicionActualTouch = (Vector2) Input.mousePosition;
+            this.posicionInicialTouch = Input.mousePosition;
+            this.posicionActualTouch = Input.mousePosition;
             this.posicionActualAnteriorTouch = this.posicionActualTouch;
             this.pulsado = true;
             // The raycast runs only when a press begins, so objetoPulsado keeps pointing at what
             // was under the start point for the whole drag.
-            this.IdentificaObjetoPulsado((Vector3) Input.mousePosition);
+            this.IdentificaObjetoPulsado(Input.mousePosition);
             this.ChangeStatePC(InputPhase.Began);
         }
         else if (Input.GetMouseButton(0))
         {
             this.posicionActualAnteriorTouch = this.posicionActualTouch;
-            this.posicionActualTouch = (Vector2) Input.mousePosition;
+            this.posicionActualTouch = Input.mousePosition;
             if (this.posicionActualAnteriorTouch != this.posicionActualTouch)
                 this.ChangeStatePC(InputPhase.Moved);
             else
@@ -119,7 +119,7 @@ public class InputManager : MonoBehaviour
             this.ChangeStatePC(InputPhase.Ended);
             this.pulsado = false;
             // A release clears the pressed object, but ultimoObjetoPulsado keeps the last hit.
-            this.objetoPulsado = (GameObject) null;
+            this.objetoPulsado = null;
             this.doubleTouch = false;
         }
     }
@@ -127,28 +127,28 @@ public class InputManager : MonoBehaviour
     public virtual void IdentificaObjetoPulsado(Vector3 posicion)
     {
         // The posicion argument is ignored; the ray is cast from the starting touch point instead.
-        Ray ray = Camera.main.ScreenPointToRay((Vector3) this.posicionInicialTouch);
+        Ray ray = Camera.main.ScreenPointToRay(this.posicionInicialTouch);
         RaycastHit hit = new RaycastHit();
         if (Physics.Raycast(ray, out hit))
         {
-            this.ultimoObjetoPulsado = ((Component) hit.transform).gameObject;
+            this.ultimoObjetoPulsado = hit.transform.gameObject;
             this.objetoPulsado = this.ultimoObjetoPulsado;
         }
         else
-            this.objetoPulsado = (GameObject) null;
+            this.objetoPulsado = null;
     }
 
     public virtual void IdentificaObjetoPulsado(Vector2 posicion)
     {
-        Ray ray = Camera.main.ScreenPointToRay((Vector3) posicion);
+        Ray ray = Camera.main.ScreenPointToRay(posicion);
         RaycastHit hit = new RaycastHit();
         if (Physics.Raycast(ray, out hit))
         {
-            this.ultimoObjetoPulsado = ((Component) hit.transform).gameObject;
+            this.ultimoObjetoPulsado = hit.transform.gameObject;
             this.objetoPulsado = this.ultimoObjetoPulsado;
         }
         else
-            this.objetoPulsado = (GameObject) null;
+            this.objetoPulsado = null;
     }
 
     public virtual Vector3 LanzarRayoScreenToWorld(Vector2 posicion)
@@ -156,7 +156,7 @@ public class InputManager : MonoBehaviour
         // The posicion argument is ignored and the live mouse position is used. The depth is the
         // negative camera z, which puts the point on the z = 0 plane when the camera looks along
         // +z.
-        return Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, -((Component) Camera.main).transform.position.z));
+        return Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, -Camera.main.transform.position.z));
     }
 
     public virtual void ChangeStateIphone(TouchPhase phase)

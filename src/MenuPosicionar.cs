@@ -3,7 +3,6 @@ using Boo.Lang.Runtime;
 using UnityEngine;
 using System.Collections;
 using UnityScript.Lang;
-using UnityObject = UnityEngine.Object;
 
 /// <summary>
 /// Wheel menu drawn around a piece. Pressing inside the inner wheel moves the piece, pressing on
@@ -55,7 +54,7 @@ public class MenuPosicionar : MonoBehaviour
         this.juegoGO = GameObject.Find("_Juego");
         this.juego = (CrearPiezas_Iphone) this.juegoGO.GetComponent(typeof(CrearPiezas_Iphone));
         this.input = (InputManager) this.juegoGO.GetComponent(typeof(InputManager));
-        this.camaraScript = (CamaraControl) ((Component) Camera.main).gameObject.GetComponent(typeof(CamaraControl));
+        this.camaraScript = (CamaraControl) Camera.main.gameObject.GetComponent(typeof(CamaraControl));
     }
 
     public virtual void LateUpdate()
@@ -73,7 +72,7 @@ public class MenuPosicionar : MonoBehaviour
                 this.ruedaExterna.renderer.material.color = this.colorStandard;
             }
         }
-        else if (!this.modificacion && this.juego.creandoPieza && (this.input.pulsado && (UnityObject) this.juego.ultimoCreado != (UnityObject) null))
+        else if (!this.modificacion && this.juego.creandoPieza && (this.input.pulsado && this.juego.ultimoCreado != null))
         {
             // A new press id unfreezes the move and rotate choice. Every press after the first
             // arms crearPieza, so a later press off the wheel can confirm.
@@ -83,7 +82,7 @@ public class MenuPosicionar : MonoBehaviour
                 this.numPulsadoInput = this.input.numeroTouch;
                 // (-1,-1,-1) appears to act as the "no drag origin yet" value for
                 // originalPosPiezaTrasladar.
-                this.juego.originalPosPiezaTrasladar = new Vector3((float) -1, (float) -1, (float) -1);
+                this.juego.originalPosPiezaTrasladar = new Vector3(-1, -1, -1);
                 this.congelarAccionEnMover = false;
                 this.congelarAccionEnGirar = false;
                 this.ruedaInterna.renderer.material.color = this.colorStandard;
@@ -95,11 +94,11 @@ public class MenuPosicionar : MonoBehaviour
                 return;
             if (!this.primerTouchCreacion)
                 this.primerTouchCreacion = true;
-            if ((UnityObject) this.input.objetoPulsado == (UnityObject) this.ruedaExterna && (!this.congelarAccionEnMover && !this.congelarAccionEnGirar)) {
+            if (this.input.objetoPulsado == this.ruedaExterna && (!this.congelarAccionEnMover && !this.congelarAccionEnGirar)) {
                 // The distance is taken in 2D (x,y) from the piece to the finger. Within half the
                 // inner wheel's x scale, for example 1.5 for a scale of 3, the press moves the
                 // piece; otherwise it rotates it.
-                if ((double) ((Vector2) (this.juego.ultimoCreado.transform.position - this.input.LanzarRayoScreenToWorld(this.input.posicionActualTouch))).magnitude <= (double) this.ruedaInterna.transform.localScale.x / 2) {
+                if (((Vector2) (this.juego.ultimoCreado.transform.position - this.input.LanzarRayoScreenToWorld(this.input.posicionActualTouch))).magnitude <= this.ruedaInterna.transform.localScale.x / 2) {
                     this.ruedaInternaPulsada = true;
                     this.congelarAccionEnMover = true;
                     this.ruedaInterna.renderer.material.color = this.colorVerde;
@@ -142,13 +141,13 @@ public class MenuPosicionar : MonoBehaviour
             if (this.numPulsadoInput != this.input.numeroTouch)
             {
                 this.numPulsadoInput = this.input.numeroTouch;
-                this.juego.originalPosPiezaTrasladar = new Vector3((float) -1, (float) -1, (float) -1);
+                this.juego.originalPosPiezaTrasladar = new Vector3(-1, -1, -1);
                 this.congelarAccionEnMover = false;
                 this.congelarAccionEnGirar = false;
             }
-            if ((UnityObject) this.input.objetoPulsado == (UnityObject) this.ruedaExterna && (!this.congelarAccionEnMover && !this.congelarAccionEnGirar)) {
+            if (this.input.objetoPulsado == this.ruedaExterna && (!this.congelarAccionEnMover && !this.congelarAccionEnGirar)) {
                 Vector2 vector2 = this.objetoModificar.transform.position - this.input.LanzarRayoScreenToWorld(this.input.posicionActualTouch);
-                if ((double) vector2.magnitude <= (double) this.ruedaInterna.transform.localScale.x / 2) {
+                if (vector2.magnitude <= this.ruedaInterna.transform.localScale.x / 2) {
                     this.ruedaInternaPulsada = true;
                     this.congelarAccionEnMover = true;
                     this.ruedaInterna.renderer.material.color = this.colorVerde;
@@ -185,8 +184,8 @@ public class MenuPosicionar : MonoBehaviour
             this.colocacionTipoArrastre = false;
             // The drop sound plays only when sound effects are enabled.
             if (InputManager.globalData[2] != 0)
-                this.juego.cambiarCancion.audioReproductorEfectos.PlayOneShot(this.juego.sonidos[0], (float) 1);
-            ((Component) this).gameObject.SetActiveRecursively(false);
+                this.juego.cambiarCancion.audioReproductorEfectos.PlayOneShot(this.juego.sonidos[0], 1);
+            this.gameObject.SetActiveRecursively(false);
             this.modificacion = false;
         }
         else if (this.terminarModificacion && !this.juego.valoresBotonesGUI[2])
@@ -208,44 +207,44 @@ public class MenuPosicionar : MonoBehaviour
             foreach (Collider collider in componentArray)
             {
                 collider.isTrigger = false;
-                if ((UnityObject) ((Component) collider).gameObject.rigidbody != (UnityObject) null)
+                if (collider.gameObject.rigidbody != null)
                 {
-                    ((Component) collider).gameObject.rigidbody.isKinematic = false;
-                    ((Component) collider).gameObject.rigidbody.useGravity = true;
+                    collider.gameObject.rigidbody.isKinematic = false;
+                    collider.gameObject.rigidbody.useGravity = true;
                 }
             }
             // UnityRuntimeServices.Update writes each element back through the enumerator, as the
             // loop expects when elements are coerced from object.
-            IEnumerator enumerator1 = UnityRuntimeServices.GetEnumerator((object) this.juego.objetosCreados);
+            IEnumerator enumerator1 = UnityRuntimeServices.GetEnumerator(this.juego.objetosCreados);
             while (enumerator1.MoveNext())
             {
                 object current1 = enumerator1.Current;
                 if (!(current1 is GameObject))
                     current1 = RuntimeServices.Coerce(current1, typeof(GameObject));
                 GameObject gameObject = (GameObject) current1;
-                if ((UnityObject) gameObject != (UnityObject) null && (UnityObject) gameObject.rigidbody != (UnityObject) null)
+                if (gameObject != null && gameObject.rigidbody != null)
                 {
                     gameObject.rigidbody.isKinematic = false;
-                    UnityRuntimeServices.Update(enumerator1, (object) gameObject);
+                    UnityRuntimeServices.Update(enumerator1, gameObject);
                     gameObject.rigidbody.useGravity = true;
-                    UnityRuntimeServices.Update(enumerator1, (object) gameObject);
-                    IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator((object) gameObject.transform);
-                    UnityRuntimeServices.Update(enumerator1, (object) gameObject);
+                    UnityRuntimeServices.Update(enumerator1, gameObject);
+                    IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(gameObject.transform);
+                    UnityRuntimeServices.Update(enumerator1, gameObject);
                     while (enumerator2.MoveNext())
                     {
                         object current2 = enumerator2.Current;
                         if (!(current2 is Transform))
                             current2 = RuntimeServices.Coerce(current2, typeof(Transform));
                         Transform transform = (Transform) current2;
-                        if ((UnityObject) ((Component) transform).gameObject.rigidbody != (UnityObject) null)
+                        if (transform.gameObject.rigidbody != null)
                         {
-                            ((Component) transform).gameObject.rigidbody.isKinematic = false;
-                            UnityRuntimeServices.Update(enumerator2, (object) transform);
+                            transform.gameObject.rigidbody.isKinematic = false;
+                            UnityRuntimeServices.Update(enumerator2, transform);
                         }
                     }
                 }
             }
-            ((Component) this).gameObject.SetActiveRecursively(false);
+            this.gameObject.SetActiveRecursively(false);
             // Camera dragging is allowed again only after the menu is hidden.
             this.camaraScript.congelarArrastrarCamara = false;
         }
@@ -255,7 +254,7 @@ public class MenuPosicionar : MonoBehaviour
     {
         // Returns false only in modification mode with the pose unchanged. During creation it
         // always returns true.
-        if (this.modificacion && !((UnityObject) this.objetoModificar == (UnityObject) null) && this.posicionOriginalModi == this.objetoModificar.transform.position && this.rotacionOriginalModi == this.objetoModificar.transform.rotation)
+        if (this.modificacion && !(this.objetoModificar == null) && this.posicionOriginalModi == this.objetoModificar.transform.position && this.rotacionOriginalModi == this.objetoModificar.transform.rotation)
             return false;
         return true;
     }
@@ -274,41 +273,41 @@ public class MenuPosicionar : MonoBehaviour
         if (!this.modificacion && !this.juego.botonesOmitenModificandoPieza) {
             this.crearPieza = false;
             this.colocacionTipoArrastre = false;
-            ((Component) this).gameObject.SetActiveRecursively(false);
+            this.gameObject.SetActiveRecursively(false);
         }
         else {
             this.modificacion = false;
             this.crearPieza = false;
-            IEnumerator enumerator1 = UnityRuntimeServices.GetEnumerator((object) this.juego.objetosCreados);
+            IEnumerator enumerator1 = UnityRuntimeServices.GetEnumerator(this.juego.objetosCreados);
             while (enumerator1.MoveNext())
             {
                 object current1 = enumerator1.Current;
                 if (!(current1 is GameObject))
                     current1 = RuntimeServices.Coerce(current1, typeof(GameObject));
                 GameObject gameObject = (GameObject) current1;
-                if ((UnityObject) gameObject != (UnityObject) null && (UnityObject) gameObject.rigidbody != (UnityObject) null)
+                if (gameObject != null && gameObject.rigidbody != null)
                 {
                     gameObject.rigidbody.isKinematic = false;
-                    UnityRuntimeServices.Update(enumerator1, (object) gameObject);
+                    UnityRuntimeServices.Update(enumerator1, gameObject);
                     gameObject.rigidbody.useGravity = true;
-                    UnityRuntimeServices.Update(enumerator1, (object) gameObject);
-                    IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator((object) gameObject.transform);
-                    UnityRuntimeServices.Update(enumerator1, (object) gameObject);
+                    UnityRuntimeServices.Update(enumerator1, gameObject);
+                    IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(gameObject.transform);
+                    UnityRuntimeServices.Update(enumerator1, gameObject);
                     while (enumerator2.MoveNext())
                     {
                         object current2 = enumerator2.Current;
                         if (!(current2 is Transform))
                             current2 = RuntimeServices.Coerce(current2, typeof(Transform));
                         Transform transform = (Transform) current2;
-                        if ((UnityObject) ((Component) transform).gameObject.rigidbody != (UnityObject) null)
+                        if (transform.gameObject.rigidbody != null)
                         {
-                            ((Component) transform).gameObject.rigidbody.isKinematic = false;
-                            UnityRuntimeServices.Update(enumerator2, (object) transform);
+                            transform.gameObject.rigidbody.isKinematic = false;
+                            UnityRuntimeServices.Update(enumerator2, transform);
                         }
                     }
                 }
             }
-            ((Component) this).gameObject.SetActiveRecursively(false);
+            this.gameObject.SetActiveRecursively(false);
             this.camaraScript.congelarArrastrarCamara = false;
         }
         this.juego.congelarMenuPorModificacion = false;

@@ -10,7 +10,7 @@ public class MovimientoComic : MonoBehaviour
 
     public MovimientoComic()
     {
-        this.tiempoRecorrido = (float) 100;
+        this.tiempoRecorrido = 100;
     }
 
     public virtual void Start()
@@ -21,12 +21,12 @@ public class MovimientoComic : MonoBehaviour
     public virtual void Update()
     {
         // The comic slides from 0 to 960 over tiempoRecorrido seconds from tiempoInicio.
-        this.vector = Vector2.Lerp(new Vector2((float) 0, (float) 0), new Vector2((float) 960, (float) 0), (Time.time - this.tiempoInicio) / this.tiempoRecorrido);
+        this.vector = Vector2.Lerp(new Vector2(0, 0), new Vector2(960, 0), (Time.time - this.tiempoInicio) / this.tiempoRecorrido);
         float x = this.vector.x;
-        Rect rect = ((Component) this).guiTexture.pixelInset;
+        Rect rect = this.guiTexture.pixelInset;
         float num;
         rect.x = num = x;
-        ((Component) this).guiTexture.pixelInset = rect;
+        this.guiTexture.pixelInset = rect;
     }
 
     public virtual void Main()

@@ -23,7 +23,7 @@ public class PasarNivelTrasTiempo : MonoBehaviour
         if (Input.GetKey("escape"))
             Application.LoadLevel(this.nivel);
         // The level loads once more than tiempoEspera seconds have passed since Start.
-        if ((double) Time.time - (double) this.tiempo <= (double) this.tiempoEspera)
+        if (Time.time - this.tiempo <= this.tiempoEspera)
             return;
         Application.LoadLevel(this.nivel);
     }

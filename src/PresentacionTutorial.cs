@@ -28,26 +28,26 @@ public class PresentacionTutorial : MonoBehaviour
         if (this.transparente) {
             // Alpha fades from 1 to 0 over the one second after tiempoInicioAlpha. Lerp clamps, so
             // it reaches exactly 0 and Destruir fires.
-            float num1 = Mathf.Lerp((float) 1, (float) 0, Time.time - this.tiempoInicioAlpha);
-            Color color2 = ((Component) this).guiTexture.color;
+            float num1 = Mathf.Lerp(1, 0, Time.time - this.tiempoInicioAlpha);
+            Color color2 = this.guiTexture.color;
             float num2;
             float num3;
             color2.a = num3 = num2 = num1;
             Color color4;
-            ((Component) this).guiTexture.color = color4 = color2;
-            float num4 = Mathf.Lerp((float) 1, (float) 0, Time.time - this.tiempoInicioAlpha);
+            this.guiTexture.color = color4 = color2;
+            float num4 = Mathf.Lerp(1, 0, Time.time - this.tiempoInicioAlpha);
             Color color1 = this.guiTextureHijo.color;
             float num5;
             color1.a = num5 = num4;
             Color color5;
             this.guiTextureHijo.color = color5 = color1;
-            if (((Component) this).guiTexture.color.a == (Single) 0)
+            if (this.guiTexture.color.a == 0)
                 this.Destruir();
         }
         else {
             // The fade starts after 2.5 s or on any press. Until then input stays in controlado
             // mode and the timer stays stopped.
-            if ((double) Time.time - (double) this.timeInicial > 2.5 || this.input.privatePulsado) {
+            if (Time.time - this.timeInicial > 2.5 || this.input.privatePulsado) {
                 this.transparente = true;
                 this.tiempoInicioAlpha = Time.time;
             }
@@ -65,7 +65,7 @@ public class PresentacionTutorial : MonoBehaviour
         this.input.controlado = false;
         this.menuPausarInvisible.active = true;
         this.timer.parar = false;
-        UnityEngine.Object.Destroy((UnityEngine.Object) ((Component) this).gameObject);
+        UnityEngine.Object.Destroy(this.gameObject);
     }
 
     public virtual void Main()

@@ -21,15 +21,15 @@ public class SettingIniciales : MonoBehaviour
         // A setting value of "0" mutes the main camera's audio.
         Application.targetFrameRate = 60;
         if (this.xmlStarter.settings[0] == "0")
-            ((Component) Camera.main).audio.volume = (Single) 0;
+            Camera.main.audio.volume = 0;
     }
 
     public virtual void Update()
     {
         // Measured in fixed time; the component removes itself once 0.1 s has passed since tiempo.
-        if ((double) Time.fixedTime - (double) this.tiempo <= 0.100000001490116)
+        if (Time.fixedTime - this.tiempo <= 0.1f)
             return;
-        UnityEngine.Object.Destroy((UnityEngine.Object) this);
+        UnityEngine.Object.Destroy(this);
     }
 
     /// <summary>

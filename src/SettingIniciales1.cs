@@ -14,7 +14,7 @@ public class SettingIniciales1 : MonoBehaviour
         // A 1024x768 screen keeps its resolution and gets orthographic size 17. Every other screen
         // is forced to 960x640 fullscreen.
         if (Screen.width == 1024 && Screen.height == 768)
-            ((Component) Camera.main).camera.orthographicSize = 17f;
+            Camera.main.camera.orthographicSize = 17f;
         else if (Screen.width == 1136 && Screen.height == 640)
             Screen.SetResolution(960, 640, true);
         else

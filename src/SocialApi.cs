@@ -18,26 +18,26 @@ public class SocialApi : MonoBehaviour
         // Scores and achievements are reported only on iPhone (plataforma 1).
         if (this.plataforma != 1)
             return;
-        Social.localUser.Authenticate((Action<bool>) (success => {
+        Social.localUser.Authenticate(success => {
             if (success)
-                Social.ReportScore((long) this.xmlManager.LeerTotalScores(),
+                Social.ReportScore(this.xmlManager.LeerTotalScores(),
                     "1",
-                    (Action<bool>) (a => {
+                    a => {
                         Debug.Log( !a ? 
                             "Failed to report score" :
                             "Reported score successfully" );
                         CrearLogrosVecesPlayUna();
-                    } ));
+                    } );
             else
-                Debug.Log((object) "Authentication failed");
-        } ));
+                Debug.Log("Authentication failed");
+        } );
     }
 
     public virtual void ProcessAuthentication(bool success)
     {
         if (!success)
             return;
-        Social.ReportScore((long) this.xmlManager.LeerTotalScores(), "1", new Action<bool>(this.EnviadoScore));
+        Social.ReportScore(this.xmlManager.LeerTotalScores(), "1", new Action<bool>(this.EnviadoScore));
     }
 
     public virtual void EnviadoScore(bool success)
@@ -48,7 +48,7 @@ public class SocialApi : MonoBehaviour
 
     public virtual void EnviadoScore()
     {
-        Debug.Log((object) "2******* OK to Score");
+        Debug.Log("2******* OK to Score");
     }
 
     public virtual void Plataforma()
@@ -67,14 +67,14 @@ public class SocialApi : MonoBehaviour
         // Progress is a percentage of each goal, with integer division. For example, 3 plays gives
         // 100 for Primera_1, 60 for Primera_5 and 20 for Primera_15, and for Primera_28 3*100/28 =
         // 10.
-        Social.ReportProgress("Primera_1", (double) (Mathf.Clamp(playunoveces, 0, 1) * 100), (Action<bool>) (result => {
-        }));
-        Social.ReportProgress("Primera_5", (double) (Mathf.Clamp(playunoveces, 0, 5) * 100 / 5), (Action<bool>) (result => {
-        }));
-        Social.ReportProgress("Primera_15", (double) (Mathf.Clamp(playunoveces, 0, 15) * 100 / 15), (Action<bool>) (result => {
-        }));
-        Social.ReportProgress("Primera_28", (double) (Mathf.Clamp(playunoveces, 0, 28) * 100 / 28), (Action<bool>) (result => {
-        }));
+        Social.ReportProgress("Primera_1", Mathf.Clamp(playunoveces, 0, 1) * 100, result => {
+        });
+        Social.ReportProgress("Primera_5", Mathf.Clamp(playunoveces, 0, 5) * 100 / 5, result => {
+        });
+        Social.ReportProgress("Primera_15", Mathf.Clamp(playunoveces, 0, 15) * 100 / 15, result => {
+        });
+        Social.ReportProgress("Primera_28", Mathf.Clamp(playunoveces, 0, 28) * 100 / 28, result => {
+        });
     }
 
     public virtual void Main()
