@@ -22,10 +22,8 @@ public class MovimientoComic : MonoBehaviour
     {
         // The comic slides from 0 to 960 over tiempoRecorrido seconds from tiempoInicio.
         this.vector = Vector2.Lerp(new Vector2(0, 0), new Vector2(960, 0), (Time.time - this.tiempoInicio) / this.tiempoRecorrido);
-        float x = this.vector.x;
         Rect rect = this.guiTexture.pixelInset;
-        float num;
-        rect.x = num = x;
+        rect.x = this.vector.x;
         this.guiTexture.pixelInset = rect;
     }
 

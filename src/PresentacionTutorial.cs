@@ -28,19 +28,12 @@ public class PresentacionTutorial : MonoBehaviour
         if (this.transparente) {
             // Alpha fades from 1 to 0 over the one second after tiempoInicioAlpha. Lerp clamps, so
             // it reaches exactly 0 and Destruir fires.
-            float num1 = Mathf.Lerp(1, 0, Time.time - this.tiempoInicioAlpha);
-            Color color2 = this.guiTexture.color;
-            float num2;
-            float num3;
-            color2.a = num3 = num2 = num1;
-            Color color4;
-            this.guiTexture.color = color4 = color2;
-            float num4 = Mathf.Lerp(1, 0, Time.time - this.tiempoInicioAlpha);
-            Color color1 = this.guiTextureHijo.color;
-            float num5;
-            color1.a = num5 = num4;
-            Color color5;
-            this.guiTextureHijo.color = color5 = color1;
+            Color color = this.guiTexture.color;
+            color.a = Mathf.Lerp(1, 0, Time.time - this.tiempoInicioAlpha);
+            this.guiTexture.color = color;
+            Color colorHijo = this.guiTextureHijo.color;
+            colorHijo.a = Mathf.Lerp(1, 0, Time.time - this.tiempoInicioAlpha);
+            this.guiTextureHijo.color = colorHijo;
             if (this.guiTexture.color.a == 0)
                 this.Destruir();
         }
