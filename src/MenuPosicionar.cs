@@ -27,7 +27,7 @@ public class MenuPosicionar : MonoBehaviour
     public bool modificacion;
     public GameObject objetoModificar;
     private Texture oriTextureOverRuedaInterna;
-    private Texture oritTextureOverRuedaExterna;
+    private Texture oriTextureOverRuedaExterna;
     public Texture textureOverRuedaInterna;
     public Texture textureOverRuedaExterna;
     private Color colorRojo;
@@ -146,8 +146,8 @@ public class MenuPosicionar : MonoBehaviour
                 this.congelarAccionEnGirar = false;
             }
             if (this.input.objetoPulsado == this.ruedaExterna && (!this.congelarAccionEnMover && !this.congelarAccionEnGirar)) {
-                Vector2 vector2 = this.objetoModificar.transform.position - this.input.LanzarRayoScreenToWorld(this.input.posicionActualTouch);
-                if (vector2.magnitude <= this.ruedaInterna.transform.localScale.x / 2) {
+                Vector2 distancia = this.objetoModificar.transform.position - this.input.LanzarRayoScreenToWorld(this.input.posicionActualTouch);
+                if (distancia.magnitude <= this.ruedaInterna.transform.localScale.x / 2) {
                     this.ruedaInternaPulsada = true;
                     this.congelarAccionEnMover = true;
                     this.ruedaInterna.renderer.material.color = this.colorVerde;
@@ -221,25 +221,25 @@ public class MenuPosicionar : MonoBehaviour
                 object current1 = enumerator1.Current;
                 if (!(current1 is GameObject))
                     current1 = RuntimeServices.Coerce(current1, typeof(GameObject));
-                GameObject gameObject = (GameObject) current1;
-                if (gameObject != null && gameObject.rigidbody != null)
+                GameObject pieza = (GameObject) current1;
+                if (pieza != null && pieza.rigidbody != null)
                 {
-                    gameObject.rigidbody.isKinematic = false;
-                    UnityRuntimeServices.Update(enumerator1, gameObject);
-                    gameObject.rigidbody.useGravity = true;
-                    UnityRuntimeServices.Update(enumerator1, gameObject);
-                    IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(gameObject.transform);
-                    UnityRuntimeServices.Update(enumerator1, gameObject);
+                    pieza.rigidbody.isKinematic = false;
+                    UnityRuntimeServices.Update(enumerator1, pieza);
+                    pieza.rigidbody.useGravity = true;
+                    UnityRuntimeServices.Update(enumerator1, pieza);
+                    IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(pieza.transform);
+                    UnityRuntimeServices.Update(enumerator1, pieza);
                     while (enumerator2.MoveNext())
                     {
                         object current2 = enumerator2.Current;
                         if (!(current2 is Transform))
                             current2 = RuntimeServices.Coerce(current2, typeof(Transform));
-                        Transform transform = (Transform) current2;
-                        if (transform.gameObject.rigidbody != null)
+                        Transform hijo = (Transform) current2;
+                        if (hijo.gameObject.rigidbody != null)
                         {
-                            transform.gameObject.rigidbody.isKinematic = false;
-                            UnityRuntimeServices.Update(enumerator2, transform);
+                            hijo.gameObject.rigidbody.isKinematic = false;
+                            UnityRuntimeServices.Update(enumerator2, hijo);
                         }
                     }
                 }
@@ -284,25 +284,25 @@ public class MenuPosicionar : MonoBehaviour
                 object current1 = enumerator1.Current;
                 if (!(current1 is GameObject))
                     current1 = RuntimeServices.Coerce(current1, typeof(GameObject));
-                GameObject gameObject = (GameObject) current1;
-                if (gameObject != null && gameObject.rigidbody != null)
+                GameObject pieza = (GameObject) current1;
+                if (pieza != null && pieza.rigidbody != null)
                 {
-                    gameObject.rigidbody.isKinematic = false;
-                    UnityRuntimeServices.Update(enumerator1, gameObject);
-                    gameObject.rigidbody.useGravity = true;
-                    UnityRuntimeServices.Update(enumerator1, gameObject);
-                    IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(gameObject.transform);
-                    UnityRuntimeServices.Update(enumerator1, gameObject);
+                    pieza.rigidbody.isKinematic = false;
+                    UnityRuntimeServices.Update(enumerator1, pieza);
+                    pieza.rigidbody.useGravity = true;
+                    UnityRuntimeServices.Update(enumerator1, pieza);
+                    IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(pieza.transform);
+                    UnityRuntimeServices.Update(enumerator1, pieza);
                     while (enumerator2.MoveNext())
                     {
                         object current2 = enumerator2.Current;
                         if (!(current2 is Transform))
                             current2 = RuntimeServices.Coerce(current2, typeof(Transform));
-                        Transform transform = (Transform) current2;
-                        if (transform.gameObject.rigidbody != null)
+                        Transform hijo = (Transform) current2;
+                        if (hijo.gameObject.rigidbody != null)
                         {
-                            transform.gameObject.rigidbody.isKinematic = false;
-                            UnityRuntimeServices.Update(enumerator2, transform);
+                            hijo.gameObject.rigidbody.isKinematic = false;
+                            UnityRuntimeServices.Update(enumerator2, hijo);
                         }
                     }
                 }

@@ -22,8 +22,8 @@ public class SocialApi : MonoBehaviour
             if (success)
                 Social.ReportScore(this.xmlManager.LeerTotalScores(),
                     "1",
-                    a => {
-                        Debug.Log( !a ? 
+                    reportado => {
+                        Debug.Log( !reportado ? 
                             "Failed to report score" :
                             "Reported score successfully" );
                         CrearLogrosVecesPlayUna();
