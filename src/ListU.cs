@@ -54,9 +54,9 @@ public class ListU {
 	public virtual int BuscarArray(object @object) {
 		
 		int cont = 0;
-		foreach ( object num in array) {
+		foreach ( object elemento in array) {
 
-			if (object.Equals(num, @object)) {
+			if (object.Equals(elemento, @object)) {
 				return cont;
 			}
 			cont++;

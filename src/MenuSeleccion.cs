@@ -513,8 +513,8 @@ public class MenuSeleccion : MonoBehaviour
 		// The current page slides a full sizeScreenX (800) in the drag direction from its stored
 		// start position, and the neighbouring page slides the same distance from wherever it is
 		// now.
-		for(int i=0;i<maxObjetosPagina;i++) if(paginas[paginaActual,i]!= null) paginas[paginaActual,i].positionTo(0.5f,posicionesObjetosIniciales[paginaActual,i]+direccion*new Vector2(sizeScreenX,(float)0),Easing.Linear.easeIn); else break;
-		for(int i=0;i<maxObjetosPagina;i++) if(paginas[paginaActual+(-direccion),i]!= null) paginas[paginaActual+(-direccion),i].positionTo(0.5f,paginas[paginaActual+(-direccion),i].position+ (Vector3)(direccion*new Vector2(sizeScreenX,(float)0)), Easing.Linear.easeIn);else break;
+		for(int i=0;i<maxObjetosPagina;i++) if(paginas[paginaActual,i]!= null) paginas[paginaActual,i].positionTo(0.5f,posicionesObjetosIniciales[paginaActual,i]+direccion*new Vector2(sizeScreenX,0),Easing.Linear.easeIn); else break;
+		for(int i=0;i<maxObjetosPagina;i++) if(paginas[paginaActual+(-direccion),i]!= null) paginas[paginaActual+(-direccion),i].positionTo(0.5f,paginas[paginaActual+(-direccion),i].position+ (Vector3)(direccion*new Vector2(sizeScreenX,0)), Easing.Linear.easeIn);else break;
 
 		
 		tiempoAnimacion = Time.time;

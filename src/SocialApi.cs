@@ -37,7 +37,7 @@ public class SocialApi : MonoBehaviour
     {
         if (!success)
             return;
-        Social.ReportScore(this.xmlManager.LeerTotalScores(), "1", new Action<bool>(this.EnviadoScore));
+        Social.ReportScore(this.xmlManager.LeerTotalScores(), "1", this.EnviadoScore);
     }
 
     public virtual void EnviadoScore(bool success)

@@ -262,13 +262,13 @@ public class ZonaGanar : MonoBehaviour {
 	/// </summary>
 	public int CalcularMundo() {
 		
-		int num = 1;
+		int mundo = 1;
 		
 		for ( int i = scriptConfigEscenario.numNivelActual ; i > 7 ; i -=7) {
-			num++;
+			mundo++;
 		}
 		
-		return num;
+		return mundo;
 		
 	}
 	
